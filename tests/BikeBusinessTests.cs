@@ -1,0 +1,54 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using GTA;
+using Xunit;
+
+public class BikeBusinessTests
+{
+    [Fact]
+    public void Start_ShowsTheNoticesTheBlipClayAndThePrompt()
+    {
+        using (var play = new Play())
+        {
+            Assert.Contains("blip 2 shows Marijuana", play.Output);
+            play.Do("tick", "tick", "goto 1313.79 4330 41.16", "tick");
+            Assert.Equal(1, Regex.Matches(play.Output, "Biker Business 1 by CALVANOR Loaded").Count);
+            Assert.Contains("notice: Biker Business: Thank you for downloading!!", play.Output);
+            Assert.Contains("(Clay) created at (1313.79, 4367.51, 41.16)", play.Output);
+            play.Do("look");
+            Assert.DoesNotContain("Press G to Enter Menu", play.Output);
+
+            play.Do("goto 1313.79 4369.51 41.16", "tick", "look");
+            Assert.Contains("help text: Press G to Enter Menu", play.Output);
+            play.Do("goto 1313.79 4470 41.16", "tick");
+            Assert.Contains("ped " + play.Created("ped", "Clay") + " deleted", play.Output);
+        }
+    }
+
+    [Fact]
+    public void Key1_OpensTheMainMenuWithinTwoUnits_AndTheKeysMoveThroughIt()
+    {
+        using (var play = new Play())
+        {
+            play.Do("goto 1313.79 4369.6 41.16", "key G");
+            Assert.DoesNotContain("[Biker Buisness]", play.Output);
+
+            play.Do(Play.Business, "key G", "key Down", "key Return");
+            Assert.Contains("[Biker Buisness] Select an Option\n   Purchase Options\n > Product Options", play.Output);
+            Assert.Contains("[Product Options] Select an Option\n > Buy/Sell Product", play.Output);
+            play.Clear();
+            play.Do("key Back", "key Back", "key G");
+            Assert.Equal(2, Regex.Matches(play.Output, @"\[Biker Buisness\]").Count);
+        }
+    }
+
+    [Fact]
+    public void Stop_RemovesTheBusinessBlip()
+    {
+        using (var play = new Play())
+        {
+            play.Stop();
+            Assert.Contains("blip 2 removed", play.Output);
+        }
+    }
+}
