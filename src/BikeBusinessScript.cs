@@ -1376,7 +1376,7 @@ namespace MethBuisness
 
 
 
-            bikes.OnItemSelect += (sender, item, index) =>
+            bikes1.OnItemSelect += (sender, item, index) =>
             {
 
                 // Each vehicle can be bought once. Its bought flag is read back from the settings
@@ -1447,7 +1447,7 @@ namespace MethBuisness
                     }
                 }
             };
-            // A second handler on the same menu. Both run for every selection made in this menu.
+            // The Bikes menu's handler works the same way as the Cars menu's above.
             bikes.OnItemSelect += (sender, item, index) =>
             {
                 if (Config.GetValue("Setup", "ZombieCBought", ZombieCBought) == 0)

@@ -43,6 +43,46 @@ public class BikeBusinessTests
     }
 
     [Fact]
+    public void Bikes_AreBoughtOnce_AndNeedTheMoney()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business, "money 20000");
+            play.Menu("Bikes Shop", "Bikes", "Hexer");
+            Assert.Equal(5000, Game.Player.Money);
+            Assert.Contains("(Hexer) created at (1313.79, 4392.51, 41.16)", play.Output);
+            Assert.Contains("HexerBought = 1", play.MainIni);
+            play.Clear();
+            play.Select("Hexer", "Avarus");
+            Assert.Contains("Clay: ok Boss, heres your ride free of charge", play.Output);
+            Assert.Contains("Clay: Sorry Boss you dont have enough money to purchase this bike", play.Output);
+            Assert.DoesNotContain("created", play.Output);
+            Assert.Equal(5000, Game.Player.Money);
+        }
+    }
+
+    [Fact]
+    public void Cars_AreBoughtOnce_AndNeedTheMoney()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business, "money 100000");
+            play.Menu("Bikes Shop", "Cars", "Dune :");
+            Assert.Equal(88000, Game.Player.Money);
+            Assert.Contains("(Dune) created at (1313.79, 4392.51, 41.16)", play.Output);
+            Assert.Contains("duneBought = 1", play.MainIni);
+            play.Clear();
+            play.Select("Dune :");
+            Assert.DoesNotContain("created", play.Output);
+            Assert.Equal(88000, Game.Player.Money);
+
+            play.Do("money 5000");
+            play.Select("Lost Slamvan");
+            Assert.Contains("Clay: Sorry Boss you dont have enough money to purchase this bike", play.Output);
+        }
+    }
+
+    [Fact]
     public void Stop_RemovesTheBusinessBlip()
     {
         using (var play = new Play())
