@@ -10,7 +10,7 @@ namespace MethBuisness
    /// <summary>
    /// Runs the shared outside location for five side businesses. It handles buying, selling and
    /// entering each one, each with its own stock, and periodic growth of stock value. Stock and
-   /// ownership persist across sessions in two settings files.
+   /// ownership persist across sessions in the product file.
    /// </summary>
    public class SecondBusiness : Script
     {
@@ -823,7 +823,7 @@ namespace MethBuisness
 
                          // A business can only be sold while it holds at least one unit of
                          // product. The sale pays out the current stock value, clears ownership,
-                         // count and value, and writes the ownership flag to both files.
+                         // count and value, and clears the ownership flag where Buy saved it.
                          if (ForgeryProduct >= 1)
                          {
                              ForgeryBought = 0;
@@ -836,7 +836,7 @@ namespace MethBuisness
 
                              Product.SetValue("Setup", "ForgeryValue", ForgeryValue);
                              Product.SetValue("Setup", "ForgeryProduct", ForgeryProduct);
-                             Product.SetValue("Setup", "ForgeryBought", ForgeryBought);
+                             Product.SetValue("SubBusiness", "ForgeryBought", ForgeryBought);
                              // The product file is saved before the config file; each Save is
                              // separate, so an error between them leaves the two files out of
                              // step.
@@ -862,7 +862,7 @@ namespace MethBuisness
 
                              Product.SetValue("Setup", "MoneyValue", MoneyValue);
                              Product.SetValue("Setup", "MoneyProduct", MoneyProduct);
-                             Product.SetValue("Setup", "MoneyPrinterBought", MoneyPrinterBought);
+                             Product.SetValue("SubBusiness", "MoneyPrinterBought", MoneyPrinterBought);
                              Product.Save();
 
                              Config.SetValue("Setup", "MoneyPrinterBought", MoneyPrinterBought);
@@ -885,7 +885,7 @@ namespace MethBuisness
 
                              Product.SetValue("Setup", "WeedValue", WeedValue);
                              Product.SetValue("Setup", "WeedProduct", WeedProduct);
-                             Product.SetValue("Setup", "WeedFarmBought", WeedFarmBought);
+                             Product.SetValue("SubBusiness", "WeedFarmBought", WeedFarmBought);
                              Product.Save();
 
                              Config.SetValue("Setup", "WeedFarmBought", WeedFarmBought);
@@ -907,7 +907,7 @@ namespace MethBuisness
 
                              Product.SetValue("Setup", "CocaineValue", CocaineValue);
                              Product.SetValue("Setup", "CocaineProduct", CocaineProduct);
-                             Product.SetValue("Setup", "CocaineBought", CocaineBought);
+                             Product.SetValue("SubBusiness", "CocaineBought", CocaineBought);
                              Product.Save();
 
                              Config.SetValue("Setup", "CocaineBought", CocaineBought);
@@ -931,7 +931,7 @@ namespace MethBuisness
 
                              Product.SetValue("Setup", "MethValue", MethValue);
                              Product.SetValue("Setup", "MethProduct", MethProduct);
-                             Product.SetValue("Setup", "MethLabBought", MethLabBought);
+                             Product.SetValue("SubBusiness", "MethLabBought", MethLabBought);
                              Product.Save();
 
                              Config.SetValue("Setup", "MethLabBought", MethLabBought);
@@ -1342,11 +1342,6 @@ namespace MethBuisness
            Key1 = Config.GetValue<Keys>("Configurations", "Key1", Key1);
 
          secondBuisnessBought = Config.GetValue<int>("Setup", "PURCHASEDSECONDBUSINESS", secondBuisnessBought);
-         ForgeryBought = Config.GetValue<int>("SubBusiness", "ForgeryBought", ForgeryBought);
-         WeedFarmBought = Config.GetValue<int>("SubBusiness", "WeedFarmBought", WeedFarmBought);
-         MoneyPrinterBought = Config.GetValue<int>("SubBusiness", "MoneyPrinterBought", MoneyPrinterBought);
-         MethLabBought = Config.GetValue<int>("SubBusiness", "MethLabBought", MethLabBought);
-         CocaineBought = Config.GetValue<int>("SubBusiness", "CocaineBought", CocaineBought);
 
          }
 
@@ -1383,6 +1378,13 @@ namespace MethBuisness
 
               WeedProduct = Product.GetValue<int>("Setup", "WeedProduct", WeedProduct);
               WeedValue = Product.GetValue<float>("Setup", "WeedValue", WeedValue);
+
+              // Ownership is kept here, where Buy saves it.
+              ForgeryBought = Product.GetValue<int>("SubBusiness", "ForgeryBought", ForgeryBought);
+              WeedFarmBought = Product.GetValue<int>("SubBusiness", "WeedFarmBought", WeedFarmBought);
+              MoneyPrinterBought = Product.GetValue<int>("SubBusiness", "MoneyPrinterBought", MoneyPrinterBought);
+              MethLabBought = Product.GetValue<int>("SubBusiness", "MethLabBought", MethLabBought);
+              CocaineBought = Product.GetValue<int>("SubBusiness", "CocaineBought", CocaineBought);
 
           }
 
