@@ -638,6 +638,7 @@ namespace MethBuisness
                     vehiclemissionid = 7;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
                     // Delivery vehicles spawn at a fixed spot near the business. Only the drop-off
                     // point is chosen at random.
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
@@ -648,45 +649,45 @@ namespace MethBuisness
                         VehicleId.Delete();
                     }
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         Deliverypoint = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         Deliverypoint = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         Deliverypoint = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         Deliverypoint = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         Deliverypoint = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 3);
 
-                    // Each branch draws a new random number. Next(1, 3) returns only 1 or 2, so
-                    // the vehicle used depends on which draw matches first.
-                    if (randomvehicle.Next(1, 3) == 1)
+                    // One number is drawn for the vehicle. Next(1, 3) returns only 1 or 2.
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 3) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune";
 
                     }
-                    if (randomvehicle.Next(1, 3) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
@@ -729,49 +730,51 @@ namespace MethBuisness
                     vehiclemissionid = 6;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
                         VehicleId.Delete();
                     }
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         Deliverypoint = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         Deliverypoint = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         Deliverypoint = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         Deliverypoint = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         Deliverypoint = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 3);
 
-                    if (randomvehicle.Next(1, 3) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 3) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune";
 
                     }
-                    if (randomvehicle.Next(1, 3) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
@@ -810,49 +813,51 @@ namespace MethBuisness
                     vehiclemissionid = 5;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
                         VehicleId.Delete();
                     }
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         Deliverypoint = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         Deliverypoint = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         Deliverypoint = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         Deliverypoint = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         Deliverypoint = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 3);
 
-                    if (randomvehicle.Next(1, 3) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 3) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune";
 
                     }
-                    if (randomvehicle.Next(1, 3) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
@@ -892,49 +897,51 @@ namespace MethBuisness
                     vehiclemissionid = 4;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
                         VehicleId.Delete();
                     }
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         Deliverypoint = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         Deliverypoint = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         Deliverypoint = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         Deliverypoint = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         Deliverypoint = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 3);
 
-                    if (randomvehicle.Next(1, 3) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 3) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune, VehicleLoc);
                         VehicleId.IsDriveable = true;
                         carid = "Dune";
 
                     }
-                    if (randomvehicle.Next(1, 3) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
@@ -970,31 +977,33 @@ namespace MethBuisness
                     vehiclemissionid = 3;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         VehicleLoc = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         VehicleLoc = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         VehicleLoc = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         VehicleLoc = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         VehicleLoc = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 3);
 
-                    if (randomvehicle.Next(1, 3) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rhino, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1004,7 +1013,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.DriveTo(VehicleId, Game.Player.Character.Position, 5f, 80, 1);
                         carid = "Rhino Tank";
                     }
-                    if (randomvehicle.Next(1, 3) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(new Model(-1435527158), VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1013,7 +1022,7 @@ namespace MethBuisness
                         carid = "Khanjali Tank";
 
                     }
-                    if (randomvehicle.Next(1, 3) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.APC, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1044,61 +1053,63 @@ namespace MethBuisness
                     vehiclemissionid = 1;
 
                     randomlocation = new System.Random();
-                    if (randomlocation.Next(1, 5) == 1)
+                    int location = randomlocation.Next(1, 5);
+                    if (location == 1)
                     {
                         VehicleLoc = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         VehicleLoc = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         VehicleLoc = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         VehicleLoc = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         VehicleLoc = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 7);
 
-                    if (randomvehicle.Next(1, 7) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Gargoyle, VehicleLoc);
                         carid = "Gargoyle";
                     }
-                    if (randomvehicle.Next(1, 7) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune3, VehicleLoc);
                         carid = "Dune FAV";
 
                     }
-                    if (randomvehicle.Next(1, 7) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 7) == 4)
+                    if (vehicletype == 4)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         carid = "Rusty Rebel";
                     }
-                    if (randomvehicle.Next(1, 7) == 5)
+                    if (vehicletype == 5)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Innovation, VehicleLoc);
                         carid = "Innovation";
                     }
-                    if (randomvehicle.Next(1, 7) == 6)
+                    if (vehicletype == 6)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Slamvan2, VehicleLoc);
                         carid = "LCC Slamvan";
                     }
-                    if (randomvehicle.Next(1, 7) == 7)
+                    if (vehicletype == 7)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Hotknife, VehicleLoc);
                         carid = "Hotknife";
@@ -1126,31 +1137,33 @@ namespace MethBuisness
                     vehiclemissionid = 2;
 
                     randomlocation = new System.Random();
+                    int location = randomlocation.Next(1, 5);
 
-                    if (randomlocation.Next(1, 5) == 1)
+                    if (location == 1)
                     {
                         VehicleLoc = new Vector3(596.741f, 2737.84f, 41.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 2)
+                    if (location == 2)
                     {
                         VehicleLoc = new Vector3(1041.741f, 2337f, 49.4974f);
                     }
-                    if (randomlocation.Next(1, 5) == 3)
+                    if (location == 3)
                     {
                         VehicleLoc = new Vector3(3812.741f, 4463.84f, 3.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 4)
+                    if (location == 4)
                     {
                         VehicleLoc = new Vector3(2420.741f, 4982.02f, 45.5f);
                     }
-                    if (randomlocation.Next(1, 5) == 5)
+                    if (location == 5)
                     {
                         VehicleLoc = new Vector3(386.907f, 3589f, 32.7f);
                     }
 
                     randomvehicle = new System.Random();
+                    int vehicletype = randomvehicle.Next(1, 7);
 
-                    if (randomvehicle.Next(1, 7) == 1)
+                    if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Gargoyle, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1159,7 +1172,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.FleeFrom(Game.Player.Character);
                         carid = "Gargoyle";
                     }
-                    if (randomvehicle.Next(1, 7) == 2)
+                    if (vehicletype == 2)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Dune3, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1168,7 +1181,7 @@ namespace MethBuisness
                         carid = "Dune FAV";
 
                     }
-                    if (randomvehicle.Next(1, 7) == 3)
+                    if (vehicletype == 3)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1176,7 +1189,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.FleeFrom(Game.Player.Character);
                         carid = "Dune Loader";
                     }
-                    if (randomvehicle.Next(1, 7) == 4)
+                    if (vehicletype == 4)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1184,7 +1197,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.FleeFrom(Game.Player.Character);
                         carid = "Rusty Rebel";
                     }
-                    if (randomvehicle.Next(1, 7) == 5)
+                    if (vehicletype == 5)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Innovation, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1192,7 +1205,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.FleeFrom(Game.Player.Character);
                         carid = "Innovation";
                     }
-                    if (randomvehicle.Next(1, 7) == 6)
+                    if (vehicletype == 6)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Slamvan2, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -1200,7 +1213,7 @@ namespace MethBuisness
                         VehicleId.GetPedOnSeat(VehicleSeat.Driver).Task.FleeFrom(Game.Player.Character);
                         carid = "LCC Slamvan";
                     }
-                    if (randomvehicle.Next(1, 7) == 7)
+                    if (vehicletype == 7)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Hotknife, VehicleLoc);
                         VehicleId.CreatePedOnSeat(VehicleSeat.Driver, new Model(1430544400));
@@ -2304,7 +2317,8 @@ namespace MethBuisness
             if (VehicleSetup == true)
             {
                 // If the player dies, every mission marker is cleared and the mission ends without
-                // a reward. The vehicle reference is dropped, but the entity is not deleted.
+                // a reward. The vehicle reference is dropped, but the entity is not deleted, and
+                // the rest of this tick is skipped, since the mission has no vehicle left.
                 if (Game.Player.Character.IsAlive == false)
                 {
 
@@ -2324,6 +2338,7 @@ namespace MethBuisness
 
                     setupdelivery = false;
                     VehicleSetup = false;
+                    return;
                 }
                 // Delivery missions 5 to 7 only accept the drop-off while the player has no wanted
                 // level. The flag is recomputed on every tick, so escaping the police re-enables

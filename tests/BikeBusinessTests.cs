@@ -43,6 +43,69 @@ public class BikeBusinessTests
     }
 
     [Fact]
+    public void ProductMission_DestroyedVehicleRaisesTheStockValue()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions", "Mission 1 Target");
+            play.Do("kill " + play.Created("vehicle", @"\w+"), "tick");
+            Assert.Contains("Clay: ok good, the enemy vehicle is destoryed", play.Output);
+            Assert.Contains("StocksValue = 25000", play.MainIni);
+        }
+    }
+
+    [Fact]
+    public void ProductMissions_EachSelectionMakesOneVehicleAndOneBlip()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions");
+            for (int mission = 1; mission <= 7; mission++)
+            {
+                for (int time = 0; time < 10; time++)
+                {
+                    play.Clear();
+                    play.Select("Mission " + mission + " ");
+                    Assert.Equal(1, Regex.Matches(play.Output, @"vehicle \d+ \(.*\) created").Count);
+                    var blip = Assert.Single(Regex.Matches(play.Output, @"blip \d+ created at (.*)").Cast<Match>());
+                    Assert.NotEqual("(0, 0, 0)", blip.Groups[1].Value);
+                }
+            }
+            Assert.DoesNotContain("stopped", play.Output);
+        }
+    }
+
+    [Fact]
+    public void DeliveryMission_RaisesTheStockValueAtTheDropOff()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions", "Mission 4 Delivery");
+            play.Do(play.GotoBlip("Key"), "tick");
+            Assert.Contains("Clay: ok the goods have been delivered", play.Output);
+            Assert.Contains("StocksValue = 25000", play.MainIni);
+        }
+    }
+
+    [Fact]
+    public void Death_EndsTheMission_AndTheScriptGoesOn()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions", "Mission 1 Target");
+            play.Do("kill 1", "tick", "key Back", "key Back", "key Back");
+            Assert.Contains("Clay: Shit kid,you died", play.Output);
+            play.Clear();
+            play.Do("key G");
+            Assert.Contains("[Biker Buisness]", play.Output);
+        }
+    }
+
+    [Fact]
     public void Bikes_AreBoughtOnce_AndNeedTheMoney()
     {
         using (var play = new Play())
