@@ -1851,7 +1851,8 @@ namespace MethBuisness
 
 
 
-            // Buying the second business costs $2,225,000, and only the flag is saved.
+            // Buying the second business costs $2,225,000, and only the flag is saved. Selling
+            // clears the flag and pays nothing back.
             bub4.OnItemSelect += (sender, item, index) =>
             {
                 if (item == Buy2)
@@ -1872,6 +1873,13 @@ namespace MethBuisness
 
 
                 };
+                if (item == SellE)
+                {
+                    PurchasedSecondBusiness = 0;
+                    Config.SetValue("Setup", "PurchasedSecondBusiness", PurchasedSecondBusiness);
+                    Config.Save();
+                    UI.Notify("Clay: ok Boss, we stopped running the second business in Los Santos");
+                }
             };
 
             bub2.OnItemSelect += (sender, item, index) =>

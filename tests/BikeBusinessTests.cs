@@ -43,6 +43,24 @@ public class BikeBusinessTests
     }
 
     [Fact]
+    public void SecondBusinessPurchase_IsBoughtAndSold_AndStaysSoldAfterARestart()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business, "money 2225001");
+            play.Menu("Purchase Options", "Setup Another Business", "Second Business");
+            Assert.Equal(1, Game.Player.Money);
+            Assert.Contains("PurchasedSecondBusiness = 1", play.MainIni);
+            play.Select("Sell Second Business");
+            Assert.Contains("PurchasedSecondBusiness = 0", play.MainIni);
+
+            play.Restart();
+            play.Do(Play.SideBusinesses, "key G");
+            Assert.DoesNotContain("[Biker Buisness]", play.Output);
+        }
+    }
+
+    [Fact]
     public void ProductMission_DestroyedVehicleRaisesTheStockValue()
     {
         using (var play = new Play())
