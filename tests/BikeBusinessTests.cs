@@ -43,6 +43,56 @@ public class BikeBusinessTests
     }
 
     [Fact]
+    public void MethBusiness_IsBoughtOnceAndSold_AndSaysWhatIsWrong()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business, "money 1000001");
+            play.Menu("Purchase Options", "Buy/Sell Meth Business", "Buy");
+            Assert.Equal(1, Game.Player.Money);
+            Assert.Contains("BuisnessLevel = 1", play.MainIni);
+            play.Select("Buy");
+            Assert.Contains("Clay: Get out of here!, you already own this business", play.Output);
+
+            play.Select("Sell");
+            Assert.Contains("BuisnessLevel = 0", play.MainIni);
+            play.Select("Sell");
+            Assert.Contains("Clay: Get out of here!, you dont own any of these buisnesses", play.Output);
+        }
+    }
+
+    [Fact]
+    public void Upgrades_OneToTen_RaiseTheLevelInOrder()
+    {
+        using (var play = new Play("WaitTime = 3200\nBuisnessLevel = 1"))
+        {
+            play.Do(Play.Business, "money 100000000");
+            play.Menu("Purchase Options", "Expand Business");
+            for (int upgrade = 1; upgrade <= 10; upgrade++) play.Select("Upgrade " + upgrade + " ");
+            Assert.Equal(100000000 - 51500000, Game.Player.Money);
+            Assert.Contains("BuisnessLevel = 11", play.MainIni);
+            Assert.Contains("Clay: I just heard, you bought the last upgrade congrats", play.Output);
+            play.Select("Show Level");
+            Assert.Contains("notice: Level: 11/10", play.Output);
+        }
+    }
+
+    [Fact]
+    public void Upgrades_NeedThePreviousOneAndTheMoney()
+    {
+        using (var play = new Play("WaitTime = 3200\nBuisnessLevel = 1"))
+        {
+            play.Do(Play.Business, "money 100000");
+            play.Menu("Purchase Options", "Expand Business", "Upgrade 2 ");
+            Assert.Contains("Clay: Sorry Boss you will have to purchase the previous upgrade before puchasing this one", play.Output);
+            play.Select("Upgrade 1 ");
+            Assert.Contains("Clay: Sorry Boss you dont have enough money to purchase this upgrade", play.Output);
+            Assert.Equal(100000, Game.Player.Money);
+            Assert.Contains("BuisnessLevel = 1", play.MainIni);
+        }
+    }
+
+    [Fact]
     public void SecondBusinessPurchase_IsBoughtAndSold_AndStaysSoldAfterARestart()
     {
         using (var play = new Play())
@@ -57,6 +107,57 @@ public class BikeBusinessTests
             play.Restart();
             play.Do(Play.SideBusinesses, "key G");
             Assert.DoesNotContain("[Biker Buisness]", play.Output);
+        }
+    }
+
+    [Fact]
+    public void Product_IsBoughtShownAndSold()
+    {
+        using (var play = new Play("WaitTime = 3200\nBuisnessLevel = 1"))
+        {
+            play.Do(Play.Business, "money 300000");
+            play.Menu("Product Options", "Buy/Sell Product", "Buy X1:", "Buy X10", "Show");
+            Assert.Equal(25000, Game.Player.Money);
+            Assert.Contains("stockslevel = 11", play.MainIni);
+            Assert.Contains("notice: Stock Value: $275000", play.Output);
+            play.Select("Sell");
+            Assert.Equal(300000, Game.Player.Money);
+            Assert.Contains("StocksValue = 0", play.MainIni);
+        }
+    }
+
+    [Fact]
+    public void Product_IsRefusedWhenTheStoreIsFull()
+    {
+        using (var play = new Play("WaitTime = 3200\nBuisnessLevel = 1\nstockslevel = 10"))
+        {
+            play.Do(Play.Business, "money 1000000");
+            play.Menu("Product Options", "Buy/Sell Product", "Buy X10");
+            Assert.Contains("Clay: Sorry Boss, were full", play.Output);
+            for (int i = 0; i < 10; i++) play.Select("Buy X1:");
+            play.Clear();
+            play.Select("Buy X1:");
+            Assert.Contains("Clay: Sorry Boss, were full", play.Output);
+            Assert.Equal(750000, Game.Player.Money);
+        }
+    }
+
+    [Fact]
+    public void AssassinationMissions_PayWhenTheTargetDies()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Assassination Missions");
+            int[] pay = { 25000, 100000, 250000 };
+            foreach (int reward in pay)
+            {
+                int money = Game.Player.Money;
+                play.Select("Mission 1: pay out = " + reward);
+                Assert.Contains("shows Enemy", play.Output);
+                play.Do("kill " + play.Created("ped", @"[-\w]+"), "tick");
+                Assert.Equal(money + reward, Game.Player.Money);
+            }
         }
     }
 
@@ -105,6 +206,24 @@ public class BikeBusinessTests
             play.Do(play.GotoBlip("Key"), "tick");
             Assert.Contains("Clay: ok the goods have been delivered", play.Output);
             Assert.Contains("StocksValue = 25000", play.MainIni);
+        }
+    }
+
+    [Fact]
+    public void DeliveryMission_CallsThePolice_AndTakesNoDropOffWhileWanted()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions", "Mission 7 Delivery");
+            play.Do("tick 1200");
+            Assert.Contains("Clay: Shit kid, escape the cops, then head to the drop off", play.Output);
+            Assert.InRange(Game.Player.WantedLevel, 3, 4);
+            play.Do(play.GotoBlip("Key"), "tick 2");
+            Assert.DoesNotContain("delivered", play.Output);
+            play.Do("wanted 0", "tick");
+            Assert.Contains("Clay: ok the goods have been delivered", play.Output);
+            Assert.Matches("StocksValue = [1-9]", play.MainIni);
         }
     }
 
@@ -160,6 +279,36 @@ public class BikeBusinessTests
             play.Do("money 5000");
             play.Select("Lost Slamvan");
             Assert.Contains("Clay: Sorry Boss you dont have enough money to purchase this bike", play.Output);
+        }
+    }
+
+    [Fact]
+    public void WeaponsAndAmmo_AreBought_AndNeedTheMoney()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business, "money 20000");
+            play.Menu("WeaponsShop", "Weapons", "Compact Rifle", "Compact Grenade Launcher");
+            Assert.Contains("ped 1 is given CompactRifle with 300 rounds", play.Output);
+            Assert.Contains("Clay: Sorry Boss you dont have enough money to purchase this weapon", play.Output);
+            Assert.Equal(5350, Game.Player.Money);
+            play.Do("key Back");
+            play.Select("Ammo", "Shotgun Shells");
+            Assert.Equal(96, Game.Player.Character.Weapons.Current.Ammo);
+            Assert.Equal(5254, Game.Player.Money);
+        }
+    }
+
+    [Fact]
+    public void Payout_RaisesTheStockValueEveryWaitTime()
+    {
+        using (var play = new Play("WaitTime = 5\nBuisnessLevel = 1\nDisplayWait = 1"))
+        {
+            play.Do("tick 6");
+            Assert.Contains("StocksValue = 75000", play.MainIni);
+            Assert.Contains("notice: Time Until Next Pay: 1", play.Output);
+            play.Do("tick 6");
+            Assert.Contains("StocksValue = 150000", play.MainIni);
         }
     }
 
