@@ -837,13 +837,7 @@ namespace MethBuisness
                              Product.SetValue("Setup", "ForgeryValue", ForgeryValue);
                              Product.SetValue("Setup", "ForgeryProduct", ForgeryProduct);
                              Product.SetValue("SubBusiness", "ForgeryBought", ForgeryBought);
-                             // The product file is saved before the config file; each Save is
-                             // separate, so an error between them leaves the two files out of
-                             // step.
                              Product.Save();
-
-                             Config.SetValue("Setup", "ForgeryBought", ForgeryBought);
-                             Config.Save();
                              UI.Notify("Forgery Sold");
                          }
 
@@ -864,9 +858,6 @@ namespace MethBuisness
                              Product.SetValue("Setup", "MoneyProduct", MoneyProduct);
                              Product.SetValue("SubBusiness", "MoneyPrinterBought", MoneyPrinterBought);
                              Product.Save();
-
-                             Config.SetValue("Setup", "MoneyPrinterBought", MoneyPrinterBought);
-                             Config.Save();
                              UI.Notify("Money Printer Sold");
                          }
 
@@ -887,9 +878,6 @@ namespace MethBuisness
                              Product.SetValue("Setup", "WeedProduct", WeedProduct);
                              Product.SetValue("SubBusiness", "WeedFarmBought", WeedFarmBought);
                              Product.Save();
-
-                             Config.SetValue("Setup", "WeedFarmBought", WeedFarmBought);
-                             Config.Save();
                              UI.Notify("Weed Farm Sold");
                          }
 
@@ -909,9 +897,6 @@ namespace MethBuisness
                              Product.SetValue("Setup", "CocaineProduct", CocaineProduct);
                              Product.SetValue("SubBusiness", "CocaineBought", CocaineBought);
                              Product.Save();
-
-                             Config.SetValue("Setup", "CocaineBought", CocaineBought);
-                             Config.Save();
                              UI.Notify("Cocaine Lockup Sold");
                          }
 
@@ -933,9 +918,6 @@ namespace MethBuisness
                              Product.SetValue("Setup", "MethProduct", MethProduct);
                              Product.SetValue("SubBusiness", "MethLabBought", MethLabBought);
                              Product.Save();
-
-                             Config.SetValue("Setup", "MethLabBought", MethLabBought);
-                             Config.Save();
                              UI.Notify("Meth Lab Sold");
                          }
 

@@ -79,13 +79,19 @@ public class SecondBusinessTests
     {
         using (var play = new Play(Bought, "[Setup]\nForgeryProduct = 1\nForgeryValue = 28000\n[SubBusiness]\nForgeryBought = 1\n"))
         {
-            play.Do(Play.SideBusinesses);
+            play.Do(Play.Business, "money 100000000");
+            play.Menu("Purchase Options", "Expand Business", "Upgrade 1 ");
+            play.Do("key Back", "key Back", "key Back", Play.SideBusinesses, "money 0");
             play.Menu("Sell", "Business Type", "Sell Forgery");
             Assert.Equal(28000, Game.Player.Money);
             Assert.Contains("notice: Forgery Sold", play.Output);
+            Assert.Contains("BuisnessLevel = 2", play.MainIni);
 
             play.Restart();
-            play.Do(Play.SideBusinesses, "money 1000000");
+            play.Do(Play.Business);
+            play.Menu("Purchase Options", "Expand Business", "Show Level");
+            Assert.Contains("notice: Level: 2/10", play.Output);
+            play.Do("key Back", "key Back", "key Back", Play.SideBusinesses, "money 1000000");
             play.Menu("Enter", "Business Type", "Enter Forgery");
             Assert.DoesNotContain("the screen fades out", play.Output);
             play.Do("key Back", "key Back");
