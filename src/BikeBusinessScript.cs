@@ -322,6 +322,7 @@ namespace MethBuisness
                 // With no file, the starting values of the fields are kept.
                 Key1 = Config.GetValue("Configurations", "Key1", Key1);
                 purchaselvl = Config.GetValue("Setup", "BuisnessLevel", purchaselvl);
+                bought = purchaselvl >= 1;
                 stockscount = Config.GetValue("Setup", "stockslevel", stockscount);
                 stocksvalue = Config.GetValue("Setup", "StocksValue", stocksvalue);
                 waittime = Config.GetValue("Setup", "WaitTime", waittime);

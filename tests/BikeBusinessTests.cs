@@ -54,7 +54,10 @@ public class BikeBusinessTests
             play.Select("Buy");
             Assert.Contains("Clay: Get out of here!, you already own this business", play.Output);
 
-            play.Select("Sell");
+            play.Restart();
+            play.Do(Play.Business);
+            play.Menu("Purchase Options", "Buy/Sell Meth Business", "Sell");
+            Assert.Contains("Clay: I just heard, you wanted to sell the buisness", play.Output);
             Assert.Contains("BuisnessLevel = 0", play.MainIni);
             play.Select("Sell");
             Assert.Contains("Clay: Get out of here!, you dont own any of these buisnesses", play.Output);
