@@ -711,6 +711,7 @@ namespace MethBuisness
                     RandomWanted = new System.Random();
                     randomwantedwait = new System.Random();
                     setupwantedfordelivery = true;
+                    waittimeforwanted = 0;
                     // The police event delay is measured in ticks. Its range is set per mission
                     // here: 300 to 1199 for mission 7, 100 to 399 for mission 6 and 100 to 799 for
                     // mission 5.
@@ -798,6 +799,7 @@ namespace MethBuisness
                     RandomWanted = new System.Random();
                     randomwantedwait = new System.Random();
                     setupwantedfordelivery = true;
+                    waittimeforwanted = 0;
                     triggerwanted = randomwantedwait.Next(100, 400);
 
                     UI.Notify("Clay : ok take this car to the location marked and we earn 125000 in stock value");
@@ -881,6 +883,7 @@ namespace MethBuisness
                     RandomWanted = new System.Random();
                     randomwantedwait = new System.Random();
                     setupwantedfordelivery = true;
+                    waittimeforwanted = 0;
                     triggerwanted = randomwantedwait.Next(100, 800);
 
                     UI.Notify("Clay : ok take this car to the location marked and we earn 75000 in stock value");
@@ -2427,7 +2430,7 @@ namespace MethBuisness
                         Script.Wait(600);
                         Game.FadeScreenIn(700);
                         // The stock value is saved right away so the reward survives a restart.
-                        stocksvalue += 75000;
+                        stocksvalue += 250000;
                         UI.Notify("Clay: ok the goods have been delivered ");
                         UI.Notify("Clay: Stocks just Increased");
                         UI.Notify("Max Stocks: " + maxstocks);
@@ -2513,7 +2516,7 @@ namespace MethBuisness
 
                         Script.Wait(600);
                         Game.FadeScreenIn(700);
-                        stocksvalue += 75000;
+                        stocksvalue += 125000;
                         UI.Notify("Clay: ok the goods have been delivered ");
                         UI.Notify("Clay: Stocks just Increased");
                         UI.Notify("Max Stocks: " + maxstocks);

@@ -226,7 +226,29 @@ public class BikeBusinessTests
             Assert.DoesNotContain("delivered", play.Output);
             play.Do("wanted 0", "tick");
             Assert.Contains("Clay: ok the goods have been delivered", play.Output);
-            Assert.Matches("StocksValue = [1-9]", play.MainIni);
+            Assert.Contains("StocksValue = 250000", play.MainIni);
+        }
+    }
+
+    [Fact]
+    public void DeliveryMission_EndedBeforeThePolice_LeavesTheNextOneItsPolice()
+    {
+        using (var play = new Play())
+        {
+            play.Do(Play.Business);
+            play.Menu("Missions", "Product Missions");
+            // The police come 300 ticks or more into mission 7, and 100 to 399 ticks into mission 6.
+            for (int round = 1; round <= 3; round++)
+            {
+                play.Select("Mission 7 Delivery");
+                play.Do("tick 299", "kill 1", "tick");
+                play.Clear();
+                play.Select("Mission 6 Delivery");
+                play.Do("tick 400");
+                Assert.Contains("Clay: Shit kid, escape the cops, then head to the drop off", play.Output);
+                play.Do("wanted 0", play.GotoBlip("Key"), "tick", Play.Business);
+                Assert.Contains("StocksValue = " + 125000 * round, play.MainIni);
+            }
         }
     }
 
