@@ -341,7 +341,7 @@ namespace MethBuisness
                 SlamvanBought = Config.GetValue("Setup", "SlamvanBought", SlamvanBought);
                 ZombieCBought = Config.GetValue("Setup", "ZombieCBought", ZombieCBought);
                 ZombieBBought = Config.GetValue("Setup", "ZombieBBought", ZombieBBought);
-                PurchasedSecondBusiness = Config.GetValue("Setup", " PurchasedSecondBusiness", PurchasedSecondBusiness);
+                PurchasedSecondBusiness = Config.GetValue("Setup", "PurchasedSecondBusiness", PurchasedSecondBusiness);
                 UseCustomWaitTime = Config.GetValue("Setup", "UseCustomWaitTime", UseCustomWaitTime);
 
 
@@ -639,7 +639,7 @@ namespace MethBuisness
                     vehiclemissionid = 7;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
                     // Delivery vehicles spawn at a fixed spot near the business. Only the drop-off
                     // point is chosen at random.
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
@@ -672,9 +672,9 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 3);
+                    int vehicletype = randomvehicle.Next(1, 4);
 
-                    // One number is drawn for the vehicle. Next(1, 3) returns only 1 or 2.
+                    // One number is drawn for the vehicle, from 1 to 3.
                     if (vehicletype == 1)
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.DuneLoader, VehicleLoc);
@@ -692,7 +692,7 @@ namespace MethBuisness
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
-                        carid = "Dune";
+                        carid = "Rusty Rebel";
                     }
 
                     VehicleSetup = true;
@@ -732,7 +732,7 @@ namespace MethBuisness
                     vehiclemissionid = 6;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
@@ -761,7 +761,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 3);
+                    int vehicletype = randomvehicle.Next(1, 4);
 
                     if (vehicletype == 1)
                     {
@@ -780,7 +780,7 @@ namespace MethBuisness
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
-                        carid = "Dune";
+                        carid = "Rusty Rebel";
                     }
 
                     VehicleSetup = true;
@@ -816,7 +816,7 @@ namespace MethBuisness
                     vehiclemissionid = 5;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
@@ -845,7 +845,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 3);
+                    int vehicletype = randomvehicle.Next(1, 4);
 
                     if (vehicletype == 1)
                     {
@@ -864,7 +864,7 @@ namespace MethBuisness
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
-                        carid = "Dune";
+                        carid = "Rusty Rebel";
                     }
 
                     VehicleSetup = true;
@@ -901,7 +901,7 @@ namespace MethBuisness
                     vehiclemissionid = 4;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
                     VehicleLoc = new Vector3(1313f, 4336f, 39f);
                     if (VehicleId != null)
                     {
@@ -930,7 +930,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 3);
+                    int vehicletype = randomvehicle.Next(1, 4);
 
                     if (vehicletype == 1)
                     {
@@ -949,7 +949,7 @@ namespace MethBuisness
                     {
                         VehicleId = World.CreateVehicle(VehicleHash.Rebel, VehicleLoc);
                         VehicleId.IsDriveable = true;
-                        carid = "Dune";
+                        carid = "Rusty Rebel";
                     }
 
                     VehicleSetup = true;
@@ -981,7 +981,7 @@ namespace MethBuisness
                     vehiclemissionid = 3;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
 
                     if (location == 1)
                     {
@@ -1005,7 +1005,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 3);
+                    int vehicletype = randomvehicle.Next(1, 4);
 
                     if (vehicletype == 1)
                     {
@@ -1057,7 +1057,7 @@ namespace MethBuisness
                     vehiclemissionid = 1;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
                     if (location == 1)
                     {
                         VehicleLoc = new Vector3(596.741f, 2737.84f, 41.4974f);
@@ -1080,7 +1080,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 7);
+                    int vehicletype = randomvehicle.Next(1, 8);
 
                     if (vehicletype == 1)
                     {
@@ -1141,7 +1141,7 @@ namespace MethBuisness
                     vehiclemissionid = 2;
 
                     randomlocation = new System.Random();
-                    int location = randomlocation.Next(1, 5);
+                    int location = randomlocation.Next(1, 6);
 
                     if (location == 1)
                     {
@@ -1165,7 +1165,7 @@ namespace MethBuisness
                     }
 
                     randomvehicle = new System.Random();
-                    int vehicletype = randomvehicle.Next(1, 7);
+                    int vehicletype = randomvehicle.Next(1, 8);
 
                     if (vehicletype == 1)
                     {

@@ -184,16 +184,22 @@ public class BikeBusinessTests
         {
             play.Do(Play.Business);
             play.Menu("Missions", "Product Missions");
+            string[] lastVehicle = { "Hotknife", "Hotknife", "APC", "Rebel", "Rebel", "Rebel", "Rebel" };
             for (int mission = 1; mission <= 7; mission++)
             {
-                for (int time = 0; time < 10; time++)
+                string seen = "";
+                for (int time = 0; time < 100; time++)
                 {
                     play.Clear();
                     play.Select("Mission " + mission + " ");
                     Assert.Equal(1, Regex.Matches(play.Output, @"vehicle \d+ \(.*\) created").Count);
                     var blip = Assert.Single(Regex.Matches(play.Output, @"blip \d+ created at (.*)").Cast<Match>());
                     Assert.NotEqual("(0, 0, 0)", blip.Groups[1].Value);
+                    seen += play.Output;
                 }
+                // The fifth location and the last vehicle of each mission come up too.
+                Assert.Contains("created at (386.907, 3589, 32.7)", seen);
+                Assert.Contains("(" + lastVehicle[mission - 1] + ") created", seen);
             }
             Assert.DoesNotContain("stopped", play.Output);
         }
