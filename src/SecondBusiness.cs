@@ -1060,9 +1060,9 @@ namespace MethBuisness
       /// <summary>
       /// Removes the map blip when the script is disposed, so no stale blip is left behind.
       /// </summary>
-      protected override void Dispose(bool A_0)
+      protected override void Dispose(bool disposing)
       {
-         if (A_0)
+         if (disposing)
          {
             // The null check covers disposal before SetupMarker has run.
             if (ballasBlip1 != null) ballasBlip1.Remove();
@@ -1081,7 +1081,7 @@ namespace MethBuisness
       {
           ballasBlip1 = World.CreateBlip(SecondBusinessLoc);
           ballasBlip1.Sprite = BlipSprite.Weed;
-          ballasBlip1.Name = ( @"Biker's Business" );
+          ballasBlip1.Name = "Biker's Business";
           ballasBlip1.Color = BlipColor.White;
           ballasBlip1.IsShortRange = true;
 
@@ -1317,7 +1317,7 @@ namespace MethBuisness
 
            // Settings are loaded once, at construction; later reads in the handlers query this
            // object, not the file on disk.
-           Config = ScriptSettings.Load(@iniName);
+           Config = ScriptSettings.Load(iniName);
 
            // The current Key1 is passed as the default, so a missing entry leaves the key
            // unchanged.
@@ -1337,7 +1337,7 @@ namespace MethBuisness
          try
          {
 
-              Product = ScriptSettings.Load(@iniName);
+              Product = ScriptSettings.Load(iniName);
 
               // Key1 is read again from the product file. If present there it overrides the value
               // from the main file; if absent, the main file's key stands.
