@@ -83,7 +83,7 @@ namespace MethBuisness
         public Vector3 DeliveryMaker;
         public Blip DeliveryLoc;
 
-        public Blip ballasBlip1;
+        public Blip businessBlip;
 
         public Vector3 Deliverypoint;
 
@@ -295,7 +295,7 @@ namespace MethBuisness
         {
             if (disposing)
             {
-                if (ballasBlip1 != null) ballasBlip1.Remove();
+                if (businessBlip != null) businessBlip.Remove();
 
             }
         }
@@ -303,10 +303,10 @@ namespace MethBuisness
         {
 
             // The blip is short range, so it only shows on the minimap when the player is near.
-            ballasBlip1 = World.CreateBlip(BuyMarker);
-            ballasBlip1.Sprite = BlipSprite.Marijuana;
-            ballasBlip1.Name = "Biker's Business";
-            ballasBlip1.IsShortRange = true;
+            businessBlip = World.CreateBlip(BuyMarker);
+            businessBlip.Sprite = BlipSprite.Marijuana;
+            businessBlip.Name = "Biker's Business";
+            businessBlip.IsShortRange = true;
 
 
         }

@@ -26,7 +26,7 @@ namespace MethBuisness
       private UIMenu Buy;
       private UIMenu Sell;
       private UIMenu Enter;
-      public Blip ballasBlip1;
+      public Blip businessBlip;
       /// <summary>
       /// The shared outside point. Every exit teleports back here, and the main menu opens within 2
       /// units of it.
@@ -1065,7 +1065,7 @@ namespace MethBuisness
          if (disposing)
          {
             // The null check covers disposal before SetupMarker has run.
-            if (ballasBlip1 != null) ballasBlip1.Remove();
+            if (businessBlip != null) businessBlip.Remove();
 
          }
 
@@ -1079,11 +1079,11 @@ namespace MethBuisness
       /// </summary>
       private void SetupMarker()
       {
-          ballasBlip1 = World.CreateBlip(SecondBusinessLoc);
-          ballasBlip1.Sprite = BlipSprite.Weed;
-          ballasBlip1.Name = "Biker's Business";
-          ballasBlip1.Color = BlipColor.White;
-          ballasBlip1.IsShortRange = true;
+          businessBlip = World.CreateBlip(SecondBusinessLoc);
+          businessBlip.Sprite = BlipSprite.Weed;
+          businessBlip.Name = "Biker's Business";
+          businessBlip.Color = BlipColor.White;
+          businessBlip.IsShortRange = true;
 
       }
 
@@ -1524,7 +1524,7 @@ namespace MethBuisness
           // back. The settings are read on every tick.
           if (Config.GetValue<int>("Setup", "PurchasedSecondBusiness", secondBuisnessBought) == 1)
           {
-              ballasBlip1.Color = BlipColor.Yellow;
+              businessBlip.Color = BlipColor.Yellow;
           }
           // Counts script ticks toward Main.waittime. A waittime of 0 fires on every tick, because
           // the timer already equals it. A negative waittime never matches, so the timer only
