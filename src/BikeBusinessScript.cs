@@ -39,7 +39,7 @@ namespace MethBuisness
         NativeUI.MenuPool modMenuPool;
         UIMenu mainMenu;
 
-        UIMenu methgarage;
+        UIMenu PurchaseOptions;
         UIMenu BikesGarage;
         UIMenu WeaponsShop;
         UIMenu ProductStock;
@@ -143,7 +143,7 @@ namespace MethBuisness
             mainMenu = new UIMenu("Biker Buisness", "Select an Option");
 
             modMenuPool.Add(mainMenu);
-            methgarage = modMenuPool.AddSubMenu(mainMenu, "Purchase Options");
+            PurchaseOptions = modMenuPool.AddSubMenu(mainMenu, "Purchase Options");
             ProductStock = modMenuPool.AddSubMenu(mainMenu, "Product Options");
             Missions = modMenuPool.AddSubMenu(mainMenu, "Missions");
             BikesGarage = modMenuPool.AddSubMenu(mainMenu, "Bikes Shop");
@@ -159,27 +159,27 @@ namespace MethBuisness
         private void SetupWeaponsShop()
         {
 
-            UIMenu imp = modMenuPool.AddSubMenu(WeaponsShop, "Weapons");
+            UIMenu weaponsMenu = modMenuPool.AddSubMenu(WeaponsShop, "Weapons");
 
 
             UIMenuItem DBS = new UIMenuItem("Double Barrel Shotgun: $15,450");
-            imp.AddItem(DBS);
+            weaponsMenu.AddItem(DBS);
 
             UIMenuItem Autoshotgun = new UIMenuItem("Sweeper Shotgun: $14,900");
-            imp.AddItem(Autoshotgun);
+            weaponsMenu.AddItem(Autoshotgun);
 
             UIMenuItem CGrenadeLauncher = new UIMenuItem("Compact Grenade Launcher: $45,000");
-            imp.AddItem(CGrenadeLauncher);
+            weaponsMenu.AddItem(CGrenadeLauncher);
 
             UIMenuItem CRifle = new UIMenuItem("Compact Rifle: $14,650");
-            imp.AddItem(CRifle);
+            weaponsMenu.AddItem(CRifle);
 
-            UIMenu imp1 = modMenuPool.AddSubMenu(WeaponsShop, "Ammo");
+            UIMenu ammoMenu = modMenuPool.AddSubMenu(WeaponsShop, "Ammo");
 
             UIMenuItem ShotgunShells = new UIMenuItem("Shotgun Shells x24: $96");
-            imp1.AddItem(ShotgunShells);
+            ammoMenu.AddItem(ShotgunShells);
 
-            imp.OnItemSelect += (sender, item, index) =>
+            weaponsMenu.OnItemSelect += (sender, item, index) =>
             {
                 if (item == CRifle)
                 {
@@ -255,7 +255,7 @@ namespace MethBuisness
 
 
             };
-            imp1.OnItemSelect += (sender, item, index) =>
+            ammoMenu.OnItemSelect += (sender, item, index) =>
             {
 
                 if (item == ShotgunShells)
@@ -487,24 +487,24 @@ namespace MethBuisness
 
         private void SetupProduct()
         {
-            UIMenu _bank = modMenuPool.AddSubMenu(ProductStock, "Buy/Sell Product");
+            UIMenu productMenu = modMenuPool.AddSubMenu(ProductStock, "Buy/Sell Product");
 
 
-            UIMenuItem Buy2 = new UIMenuItem("Buy X10: +250000");
-            _bank.AddItem(Buy2);
+            UIMenuItem BuyX10 = new UIMenuItem("Buy X10: +250000");
+            productMenu.AddItem(BuyX10);
 
             UIMenuItem Buy = new UIMenuItem("Buy X1: +25000");
-            _bank.AddItem(Buy);
+            productMenu.AddItem(Buy);
 
             UIMenuItem Sell = new UIMenuItem("Sell - All Stocks");
-            _bank.AddItem(Sell);
+            productMenu.AddItem(Sell);
 
             UIMenuItem Show = new UIMenuItem("Show Product Value/Count");
-            _bank.AddItem(Show);
+            productMenu.AddItem(Show);
 
 
 
-            _bank.OnItemSelect += (sender, item, index) =>
+            productMenu.OnItemSelect += (sender, item, index) =>
             {
 
                 if (item == Show)
@@ -520,7 +520,7 @@ namespace MethBuisness
 
                 // Buying 10 requires stockscount + 10 to stay strictly below maxstocks. For
                 // example, at a cap of 20 a batch is only allowed while the count is 9 or less.
-                if (item == Buy2)
+                if (item == BuyX10)
                 {
                     if (stockscount + 10 < maxstocks)
                     {
@@ -596,42 +596,42 @@ namespace MethBuisness
         private void SetupMissions()
         {
 
-            UIMenu methops = modMenuPool.AddSubMenu(Missions, "Assassination Missions");
+            UIMenu assassinationMissions = modMenuPool.AddSubMenu(Missions, "Assassination Missions");
 
             UIMenuItem Mission1 = new UIMenuItem("Mission 1: pay out = 25000");
-            methops.AddItem(Mission1);
+            assassinationMissions.AddItem(Mission1);
 
             UIMenuItem Mission2 = new UIMenuItem("Mission 1: pay out = 100000");
-            methops.AddItem(Mission2);
+            assassinationMissions.AddItem(Mission2);
             UIMenuItem Mission3 = new UIMenuItem("Mission 1: pay out = 250000");
-            methops.AddItem(Mission3);
+            assassinationMissions.AddItem(Mission3);
 
 
-            UIMenu methops1 = modMenuPool.AddSubMenu(Missions, "Product Missions");
+            UIMenu productMissions = modMenuPool.AddSubMenu(Missions, "Product Missions");
 
             UIMenuItem Mission1p = new UIMenuItem("Mission 1 Target : + 25,000 Stock Value");
-            methops1.AddItem(Mission1p);
+            productMissions.AddItem(Mission1p);
 
             UIMenuItem Mission2p = new UIMenuItem("Mission 2 Target: + 75,000 Stock Value");
-            methops1.AddItem(Mission2p);
+            productMissions.AddItem(Mission2p);
 
             UIMenuItem Mission3p = new UIMenuItem("Mission 3 Target: + 250,000 Stock Value");
-            methops1.AddItem(Mission3p);
+            productMissions.AddItem(Mission3p);
 
             UIMenuItem Mission4p = new UIMenuItem("Mission 4 Delivery: + 25,000 Stock Value");
-            methops1.AddItem(Mission4p);
+            productMissions.AddItem(Mission4p);
 
             UIMenuItem Mission5p = new UIMenuItem("Mission 5 Delivery: + 75,000 Stock Value");
-            methops1.AddItem(Mission5p);
+            productMissions.AddItem(Mission5p);
 
             UIMenuItem Mission6p = new UIMenuItem("Mission 6 Delivery: + 125,000 Stock Value");
-            methops1.AddItem(Mission6p);
+            productMissions.AddItem(Mission6p);
 
             UIMenuItem Mission7p = new UIMenuItem("Mission 7 Delivery: + 250,000 Stock Value");
-            methops1.AddItem(Mission7p);
+            productMissions.AddItem(Mission7p);
 
 
-            methops1.OnItemSelect += (sender, item, index) =>
+            productMissions.OnItemSelect += (sender, item, index) =>
             {
 
                 if (item == Mission7p)
@@ -1250,7 +1250,7 @@ namespace MethBuisness
 
 
 
-            methops.OnItemSelect += (sender, item, index) =>
+            assassinationMissions.OnItemSelect += (sender, item, index) =>
             {
 
                 if (item == Mission1)
@@ -1337,7 +1337,7 @@ namespace MethBuisness
 
             UIMenu bikes = modMenuPool.AddSubMenu(BikesGarage, "Bikes");
 
-            UIMenu bikes1 = modMenuPool.AddSubMenu(BikesGarage, "Cars");
+            UIMenu cars = modMenuPool.AddSubMenu(BikesGarage, "Cars");
 
 
 
@@ -1381,19 +1381,19 @@ namespace MethBuisness
             bikes.AddItem(ZombieC);
 
             UIMenuItem Dune = new UIMenuItem("Dune : $12,000, Stock: " + duneBought);
-            bikes1.AddItem(Dune);
+            cars.AddItem(Dune);
 
 
 
             UIMenuItem DuneLoader = new UIMenuItem("Dune Loader : $14,000, Stock: " + DuneLoaderBought);
-            bikes1.AddItem(DuneLoader);
+            cars.AddItem(DuneLoader);
 
             UIMenuItem Slamvan = new UIMenuItem("Lost Slamvan : 22,000, Stock: " + SlamvanBought);
-            bikes1.AddItem(Slamvan);
+            cars.AddItem(Slamvan);
 
 
 
-            bikes1.OnItemSelect += (sender, item, index) =>
+            cars.OnItemSelect += (sender, item, index) =>
             {
 
                 // Each vehicle can be bought once. Its bought flag is read back from the settings
@@ -1767,89 +1767,89 @@ namespace MethBuisness
         {
 
 
-            UIMenu bub2 = modMenuPool.AddSubMenu(methgarage, "Expand Business ");
-            UIMenu bub4 = modMenuPool.AddSubMenu(methgarage, "Setup Another Business ");
+            UIMenu expandBusiness = modMenuPool.AddSubMenu(PurchaseOptions, "Expand Business ");
+            UIMenu anotherBusiness = modMenuPool.AddSubMenu(PurchaseOptions, "Setup Another Business ");
 
-            UIMenuItem Buy2 = new UIMenuItem("Second Business: $2,225,000");
-            bub4.AddItem(Buy2);
+            UIMenuItem BuySecondBusiness = new UIMenuItem("Second Business: $2,225,000");
+            anotherBusiness.AddItem(BuySecondBusiness);
 
-            UIMenuItem SellE = new UIMenuItem("Sell Second Business");
-            bub4.AddItem(SellE);
+            UIMenuItem SellSecondBusiness = new UIMenuItem("Sell Second Business");
+            anotherBusiness.AddItem(SellSecondBusiness);
 
 
             UIMenuItem show = new UIMenuItem("Show Level");
-            bub2.AddItem(show);
+            expandBusiness.AddItem(show);
 
             UIMenuItem Upgrade1 = new UIMenuItem("Upgrade 1 : $100,000");
-            bub2.AddItem(Upgrade1);
+            expandBusiness.AddItem(Upgrade1);
 
             UIMenuItem Upgrade2 = new UIMenuItem("Upgrade 2 : $250,000");
-            bub2.AddItem(Upgrade2);
+            expandBusiness.AddItem(Upgrade2);
 
             UIMenuItem Upgrade3 = new UIMenuItem("Upgrade 3 : $750,000");
-            bub2.AddItem(Upgrade3);
+            expandBusiness.AddItem(Upgrade3);
 
             UIMenuItem Upgrade4 = new UIMenuItem("Upgrade 4 : $1,000,000");
-            bub2.AddItem(Upgrade4);
+            expandBusiness.AddItem(Upgrade4);
 
             UIMenuItem Upgrade5 = new UIMenuItem("Upgrade 5 : $2,250,000");
-            bub2.AddItem(Upgrade5);
+            expandBusiness.AddItem(Upgrade5);
 
             UIMenuItem Upgrade6 = new UIMenuItem("Upgrade 6 : $3,000,000");
-            bub2.AddItem(Upgrade6);
+            expandBusiness.AddItem(Upgrade6);
 
             UIMenuItem Upgrade7 = new UIMenuItem("Upgrade 7 : $5,450,000");
-            bub2.AddItem(Upgrade7);
+            expandBusiness.AddItem(Upgrade7);
 
             UIMenuItem Upgrade8 = new UIMenuItem("Upgrade 8 : $9,750,000");
-            bub2.AddItem(Upgrade8);
+            expandBusiness.AddItem(Upgrade8);
 
             UIMenuItem Upgrade9 = new UIMenuItem("Upgrade 9 : $13,950,000");
-            bub2.AddItem(Upgrade9);
+            expandBusiness.AddItem(Upgrade9);
 
             UIMenuItem Upgrade10 = new UIMenuItem("Upgrade 10 : $15,000,000");
-            bub2.AddItem(Upgrade10);
+            expandBusiness.AddItem(Upgrade10);
 
 
             UIMenuItem Upgrade11 = new UIMenuItem("Upgrade 11 : $15,000,000");
-            bub2.AddItem(Upgrade11);
+            expandBusiness.AddItem(Upgrade11);
 
             UIMenuItem Upgrade12 = new UIMenuItem("Upgrade 12 : $18,750,000");
-            bub2.AddItem(Upgrade12);
+            expandBusiness.AddItem(Upgrade12);
 
             UIMenuItem Upgrade13 = new UIMenuItem("Upgrade 13 : $20,100,000");
-            bub2.AddItem(Upgrade13);
+            expandBusiness.AddItem(Upgrade13);
 
             UIMenuItem Upgrade14 = new UIMenuItem("Upgrade 14 : $22,000,000");
-            bub2.AddItem(Upgrade14);
+            expandBusiness.AddItem(Upgrade14);
 
             UIMenuItem Upgrade15 = new UIMenuItem("Upgrade 15 : $25,000,000");
-            bub2.AddItem(Upgrade15);
+            expandBusiness.AddItem(Upgrade15);
 
             UIMenuItem Upgrade16 = new UIMenuItem("Upgrade 16 : $28,000,000");
-            bub2.AddItem(Upgrade16);
+            expandBusiness.AddItem(Upgrade16);
 
             UIMenuItem Upgrade17 = new UIMenuItem("Upgrade 17 : $30,000,000");
-            bub2.AddItem(Upgrade17);
+            expandBusiness.AddItem(Upgrade17);
 
             UIMenuItem Upgrade18 = new UIMenuItem("Upgrade 18 : $33,350,000");
-            bub2.AddItem(Upgrade18);
+            expandBusiness.AddItem(Upgrade18);
 
             UIMenuItem Upgrade19 = new UIMenuItem("Upgrade 19 : $37,950,000");
-            bub2.AddItem(Upgrade19);
+            expandBusiness.AddItem(Upgrade19);
 
             UIMenuItem Upgrade20 = new UIMenuItem("Upgrade 20 : $40,000,000");
-            bub2.AddItem(Upgrade20);
+            expandBusiness.AddItem(Upgrade20);
 
 
-            UIMenu methops = modMenuPool.AddSubMenu(methgarage, "Buy/Sell Meth Business");
+            UIMenu methBusiness = modMenuPool.AddSubMenu(PurchaseOptions, "Buy/Sell Meth Business");
 
 
             UIMenuItem Buy = new UIMenuItem("Buy");
-            methops.AddItem(Buy);
+            methBusiness.AddItem(Buy);
 
             UIMenuItem Sell = new UIMenuItem("Sell");
-            methops.AddItem(Sell);
+            methBusiness.AddItem(Sell);
 
 
 
@@ -1857,9 +1857,9 @@ namespace MethBuisness
 
             // Buying the second business costs $2,225,000, and only the flag is saved. Selling
             // clears the flag and pays nothing back.
-            bub4.OnItemSelect += (sender, item, index) =>
+            anotherBusiness.OnItemSelect += (sender, item, index) =>
             {
-                if (item == Buy2)
+                if (item == BuySecondBusiness)
                 {
                     if (Game.Player.Money > 2225000)
                     {
@@ -1877,7 +1877,7 @@ namespace MethBuisness
 
 
                 };
-                if (item == SellE)
+                if (item == SellSecondBusiness)
                 {
                     PurchasedSecondBusiness = 0;
                     Config.SetValue("Setup", "PurchasedSecondBusiness", PurchasedSecondBusiness);
@@ -1886,7 +1886,7 @@ namespace MethBuisness
                 }
             };
 
-            bub2.OnItemSelect += (sender, item, index) =>
+            expandBusiness.OnItemSelect += (sender, item, index) =>
             {
 
                 if (item == show)
@@ -2214,7 +2214,7 @@ namespace MethBuisness
 
             // Buying the business costs $1,000,000 and is only possible at level 0. It sets the
             // level to 1 with room for 10 stocks.
-            methops.OnItemSelect += (sender, item, index) =>
+            methBusiness.OnItemSelect += (sender, item, index) =>
             {
                 if (purchaselvl == 0)
                 {
