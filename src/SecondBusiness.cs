@@ -1384,12 +1384,10 @@ namespace MethBuisness
       /// 18000 becomes 19800 and then 21780 on the next step. A value of zero stays zero, so only
       /// stocked products grow.
       /// </summary>
-      public void IncreaseValue(float P)
+      public void IncreaseValue(float profitMargin)
       {
-          float Percent = Main.profitMargin;
-
           // Divides as float, so a margin like 2.5 gives 0.025 rather than rounding to zero.
-          float E = Percent / 100;
+          float E = Main.profitMargin / 100;
 
           // Starts from the saved value, with the field only as fallback, so growth builds on what
           // the file last held.
